@@ -1,0 +1,66 @@
+using Ace.Core.Collections;
+using System.Collections.Generic;
+
+namespace Ace.ActionsIntents.Actions {
+    /// <summary>
+    /// Wraps an action's property dictionary so individual values can be rewritten in place as
+    /// string, int or boolean.
+    /// </summary>
+    public class ActionPropertiesManager : PropertiesContainer {
+
+        public ActionPropertiesManager(Dictionary<string, object> properties): base(properties) { }
+
+       /// <summary>
+       /// Returns false and leaves the entry unchanged when no string can be read; otherwise it
+       /// replaces the stored value with the typed one.
+       /// </summary>
+       public bool TryConvertToStringType(string key) {
+            var value = GetString(key);
+            if (value == null)
+                return false;
+            base[key] = value;
+            return true;
+        }
+
+        public bool TryConvertToIntType(string key) {
+            var value = GetNullableInteger(key);
+            if (!value.HasValue)
+                return false;
+            base[key] = value.Value;
+            return true;
+        }
+
+        public bool TryConvertToBooleanType(string key) {
+            var value = GetNullableBoolean(key);
+            if (!value.HasValue)
+                return false;
+            base[key] = value.Value;
+            return true;
+        }
+
+        /// <summary>
+        /// Unlike TryConvertToStringType, this always writes back whatever GetString returns.
+        /// </summary>
+        public void ConvertToStringType(string key) {
+            var value = GetString(key);
+            base[key] = value;
+        }
+
+        public void ConvertToIntType(string key) {
+            var value = GetInteger(key);
+            base[key] = value;
+        }
+
+        public void ConvertToBooleanType(string key) {
+            var value = GetBoolean(key);
+            base[key] = value;
+        }
+
+        /// <summary>
+        /// Hands the wrapped dictionary to MergeToWithoutReplacing with otherProperties as the
+        /// argument.
+        /// </summary>
+        public void MergeInto(Dictionary<string, object> otherProperties) => properties.MergeToWithoutReplacing(otherProperties);
+
+    }
+}

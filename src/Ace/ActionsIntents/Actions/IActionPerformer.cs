@@ -1,0 +1,11 @@
+namespace Ace.ActionsIntents.Actions {
+
+    public interface IActionPerformer {
+
+        /// <summary>
+        /// Takes the concrete ActionModel rather than IActionModel.
+        /// </summary>
+        void PerformAction(ActionModel actionModel);
+
+    }
+}
