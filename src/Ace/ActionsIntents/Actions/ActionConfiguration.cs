@@ -1,6 +1,7 @@
 namespace Ace.ActionsIntents.Actions
 {
     using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// Settings for one action as looked up by name. Arrays and the defaults dictionary start empty

@@ -8,5 +8,6 @@ namespace Ace.ActionsIntents.Actions {
         Cancelled = 2,
         Errored = 3,
         Completed = 4,
+        Failed = 5,
     }
 }

@@ -442,7 +442,7 @@ namespace Ace.ActionsIntents.Actions
 
         private ServiceLifetimeManager BuildLifetimeManager(ActionContext actionState)
         {
-            ActionServiceLifetimeManagerBuilder builder = new ActionServiceLifetimeManagerBuilder(null);
+            ActionServiceLifetimeManagerBuilder builder = new ActionServiceLifetimeManagerBuilder(this._container);
             return builder.BuildLifetimeManagerFromConfigurationDelegate(this.CreateConfigurationDelegate(actionState));
         }
 

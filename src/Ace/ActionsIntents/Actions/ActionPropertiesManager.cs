@@ -1,4 +1,5 @@
 using Ace.Core.Collections;
+using Ace.Core.Extensions.Collections;
 using System.Collections.Generic;
 
 namespace Ace.ActionsIntents.Actions {
@@ -57,10 +58,9 @@ namespace Ace.ActionsIntents.Actions {
         }
 
         /// <summary>
-        /// Hands the wrapped dictionary to MergeToWithoutReplacing with otherProperties as the
-        /// argument.
+        /// Copies the wrapped properties into otherProperties, keeping the values it already holds.
         /// </summary>
-        public void MergeInto(Dictionary<string, object> otherProperties) => properties.MergeToWithoutReplacing(otherProperties);
+        public void MergeInto(Dictionary<string, object> otherProperties) => otherProperties.MergeToWithoutReplacing(properties);
 
     }
 }

@@ -1,4 +1,5 @@
 using Ace.Core.Collections;
+using Ace.Core.Extensions.Collections;
 using System.Collections.Generic;
 
 namespace Ace.ActionsIntents.Actions {

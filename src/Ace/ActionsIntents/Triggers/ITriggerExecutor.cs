@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using Ace.Core.Notifications;
 
 namespace Ace.ActionsIntents.Triggers {

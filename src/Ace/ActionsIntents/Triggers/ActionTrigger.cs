@@ -1,0 +1,4 @@
+namespace Ace.ActionsIntents.Triggers {
+    public class ActionTrigger {
+    }
+}

@@ -1,0 +1,5 @@
+using Ace.Core.Services;
+
+namespace Ace.Core.Configuration {
+    public delegate IServiceConfiguration CreateConfigurationDelegate();
+}

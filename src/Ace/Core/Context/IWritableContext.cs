@@ -1,0 +1,4 @@
+namespace Ace.Core.Context {
+    public interface IWritableContext {
+    }
+}

@@ -1,0 +1,5 @@
+namespace Ace.Core.Mediators {
+    public interface IMediatorBuildContract {
+        void BuildMaps();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Ace.Core.Notifications {
+    public interface INotification {
+        string Name { get; }
+        object Body { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Ace.Core.Notifications {
+    public interface INotifier {
+    }
+}

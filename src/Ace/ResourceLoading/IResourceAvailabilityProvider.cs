@@ -1,0 +1,5 @@
+namespace Ace.ResourceLoading {
+    public interface IResourceAvailabilityProvider {
+        bool IsAvailableById(string id);
+    }
+}
