@@ -1,0 +1,8 @@
+namespace Greeter
+{
+    using Ace.Core.Context;
+
+    public class Context : IWritableContext
+    {
+    }
+}
