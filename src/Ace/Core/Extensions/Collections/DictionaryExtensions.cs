@@ -19,11 +19,6 @@ namespace Ace.Core.Extensions.Collections
 
         private static void Merge(Dictionary<string, object> target, Dictionary<string, object> source, bool replace)
         {
-            if (source == null)
-            {
-                return;
-            }
-
             foreach (KeyValuePair<string, object> entry in source)
             {
                 if (replace || !target.ContainsKey(entry.Key))

@@ -37,7 +37,7 @@ namespace Ace.Core.Services.Register
         public object CreateAliasedService(string alias)
         {
             Type type;
-            if (alias == null || !this._aliases.TryGetValue(alias, out type))
+            if (!this._aliases.TryGetValue(alias, out type))
             {
                 return null;
             }
