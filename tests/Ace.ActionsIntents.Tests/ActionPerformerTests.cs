@@ -88,9 +88,12 @@ namespace Ace.ActionsIntents.Tests
         {
             ActionConfiguration configuration = Harness.Config("play");
             configuration.RequiredResources = new[] { "music", "art" };
+            ActionConfiguration caption = Harness.Config("caption");
+            caption.RequiredResources = new[] { "font" };
+            caption.RequiredProperties = new[] { "text" };
             ActionConfiguration show = Harness.Config("show");
-            show.RequiredResources = new[] { "font" };
-            Harness harness = new Harness(configuration, show);
+            show.RequiredResources = new[] { "font", "ink" };
+            Harness harness = new Harness(configuration, caption, show);
 
             harness.Perform("play", null);
             harness.Resources.Finish("music", true);
@@ -99,13 +102,16 @@ namespace Ace.ActionsIntents.Tests
             harness.Resources.Finish("art", true);
             Assert.Equal(new[] { "success:play", "complete:play" }, harness.Calls);
 
-            // A failed load only detaches the action: it neither starts nor ends, even when the
-            // resource turns up later.
+            // A failed load ends the actions waiting for it in error, beside one that ended already,
+            // and a later load doesn't start them.
             harness.Calls.Clear();
-            harness.Perform("show", null);
-            harness.Resources.Finish("font", false);
+            harness.Perform("caption", null);
             harness.Resources.Finish("font", true);
-            Assert.Empty(harness.Calls);
+            ActionModel shown = harness.Perform("show", null);
+            harness.Resources.Finish("font", false);
+            harness.Resources.Finish("ink", true);
+            Assert.Equal(new[] { "error:caption", "complete:caption", "error:show", "complete:show" }, harness.Calls);
+            Assert.Equal(ActionExecutionStateEnum.Errored, Harness.StateOf(shown));
         }
     }
 }

@@ -3,7 +3,9 @@ namespace Ace.ActionsIntents.Tests
     using System;
     using System.Collections.Generic;
     using Ace.ActionsIntents.Actions;
+    using Ace.ActionsIntents.Factories;
     using Ace.ActionsIntents.Intents;
+    using Ace.Logging;
     using ResourceStrings;
     using Xunit;
 
@@ -31,6 +33,20 @@ namespace Ace.ActionsIntents.Tests
             Assert.Equal(
                 new[] { "child complete:child", "transition:next", "success:parent", "complete:parent" },
                 harness.Calls);
+
+            // A factory that injects no logger or performer leaves the service to take them from
+            // the container.
+            harness.Calls.Clear();
+            harness.Register.RegisterService(typeof(IActionPerformer), harness.Performer);
+            harness.Register.RegisterService(typeof(ILogger), harness.Logger);
+            new ActionServiceFactory(harness.Register, harness.Register, null, null, null, harness.MutableIntents, harness.Contexts);
+            harness.Perform("parent", service =>
+            {
+                service.CallTriggerActionWithCompletion("child", harness.Record("child complete"));
+                service.CallSuccess();
+            });
+
+            Assert.Equal(new[] { "child complete:child", "success:parent", "complete:parent" }, harness.Calls);
         }
 
         [Fact]

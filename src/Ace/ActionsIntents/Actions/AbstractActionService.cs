@@ -186,9 +186,7 @@ namespace Ace.ActionsIntents.Actions
             this.CurrentAction = (ActionModel) notification.Body;
             ((IActionModelWithState) this.CurrentAction).ExecutionState = ActionExecutionStateEnum.Running;
 
-            // _logger is used directly rather than through Logger, so this relies on the factory
-            // having injected it.
-            this._logger.Info
+            this.Logger.Info
             (
                 StringTable.GetResourceString26(),
                 StringTable.GetResourceString07(),
@@ -312,9 +310,7 @@ namespace Ace.ActionsIntents.Actions
             actionModel.ErrorAction = onError;
             actionModel.CompletionAction = onComplete;
 
-            // Uses the injected field rather than the lazy ActionPerformer property, so nothing is
-            // resolved from the container on this path.
-            this._actionPerformer.PerformAction(actionModel);
+            this.ActionPerformer.PerformAction(actionModel);
         }
 
         /// <summary>

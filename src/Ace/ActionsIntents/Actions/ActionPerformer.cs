@@ -244,8 +244,9 @@ namespace Ace.ActionsIntents.Actions
         }
 
         /// <summary>
-        /// When a resource fails to load, the waiting actions are only detached from it. They are
-        /// not marked errored and their callbacks do not run, so they stay in _actionStates.
+        /// When a resource fails to load, the waiting actions are detached, no longer tracked and
+        /// end as errored, so their error and completion callbacks run. An id whose action has
+        /// already ended is skipped.
         /// </summary>
         private void ClearActionsWaitingForResource(string resourceName)
         {
@@ -253,7 +254,15 @@ namespace Ace.ActionsIntents.Actions
             for (int index = 0, jlen = actionIds.Count; index < jlen; index++)
             {
                 ActionContext actionState = this.GetActionContext((string) actionIds[index]);
+                if (actionState == null)
+                {
+                    continue;
+                }
+
                 this.PreStart(actionState);
+                this._actionStates.Remove(actionState.GetName());
+                ((IActionModelWithState) actionState.GetModel()).ExecutionState = ActionExecutionStateEnum.Errored;
+                this.TriggerActionComplete(actionState.GetModel());
             }
         }
 
