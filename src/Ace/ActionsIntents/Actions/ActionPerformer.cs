@@ -35,7 +35,7 @@ namespace Ace.ActionsIntents.Actions
         private readonly Dictionary<string, ActionContext> _actionStates;
         private readonly Dictionary<string, IActionValidator> _actionValidators;
         private readonly ManyToManyDuplexMap _resourceActions;
-        private readonly ActionContextFactory _actionServiceInitialisationQueue;
+        private readonly ActionContextFactory _actionContextFactory;
         private readonly ActionEndDelegate _onActionEndDelegate;
 
         public ActionPerformer
@@ -58,7 +58,7 @@ namespace Ace.ActionsIntents.Actions
             this._actionStates = new Dictionary<string, ActionContext>();
             this._resourceActions = new ManyToManyDuplexMap();
             this._actionValidators = new Dictionary<string, IActionValidator>();
-            this._actionServiceInitialisationQueue =
+            this._actionContextFactory =
                 new ActionContextFactory(actionConfigurationProxy, logger);
             // Created once and kept so that every service configuration gets the same callback
             // into OnActionEnd.
@@ -82,12 +82,11 @@ namespace Ace.ActionsIntents.Actions
         private void StartAction(ActionModel actionModel)
         {
             ActionContext actionState =
-                this._actionServiceInitialisationQueue.CreateContext(actionModel);
+                this._actionContextFactory.CreateContext(actionModel);
 
             // An action with no registered configuration fails at once: the error and completion
             // callbacks run without any service being created.
-            bool actionIsValid = this.ActionIsValid(actionState);
-            if (!actionIsValid)
+            if (!this.ActionIsValid(actionState))
             {
                 ((IActionModelWithState) actionModel).ExecutionState = ActionExecutionStateEnum.Errored;
                 this.TriggerActionComplete(actionModel);
@@ -114,7 +113,7 @@ namespace Ace.ActionsIntents.Actions
         /// A required property counts as present when the model has it or when the configuration
         /// has a default for it, since defaults are applied only after this check passes.
         /// </summary>
-        private bool HasValidActionProeprties(ActionContext actionState)
+        private bool HasValidActionProperties(ActionContext actionState)
         {
             string[] requiredProperties = actionState.GetConfiguration().RequiredProperties;
             for (int index = 0, jlen = requiredProperties.GetLength(); index < jlen; index++)
@@ -216,7 +215,7 @@ namespace Ace.ActionsIntents.Actions
         private void ConfigureAndStartActionService(ActionContext actionState)
         {
             ActionModel actionModel = actionState.GetModel();
-            if (!this.ActionIsEnvironmentValid(actionState) || !this.HasValidActionProeprties(actionState))
+            if (!this.ActionIsEnvironmentValid(actionState) || !this.HasValidActionProperties(actionState))
             {
                 this._actionStates.Remove(actionState.GetName());
                 ((IActionModelWithState) actionModel).ExecutionState = ActionExecutionStateEnum.Errored;
@@ -396,13 +395,9 @@ namespace Ace.ActionsIntents.Actions
             return true;
         }
 
-        /// <summary>
-        /// The resource name is passed as actionId here and checked against the resource side of
-        /// the map.
-        /// </summary>
-        private bool IsWaitingForResources(string actionId)
+        private bool IsWaitingForResources(string resourceName)
         {
-            return this._resourceActions.HasIndices(actionId);
+            return this._resourceActions.HasIndices(resourceName);
         }
 
         private void LoadOutstandingResources(ActionContext actionState)
