@@ -8,12 +8,12 @@ namespace ActionInternals {
     /// </summary>
     internal class ActionContext {
 
-        private readonly string name;
+        private readonly string id;
         private ActionConfiguration configuration;
         private ActionModel actionModel;
         private bool isFinished;
 
-        public string GetName() => name;
+        public string GetId() => id;
         public ActionConfiguration GetConfiguration() => configuration;
         public ActionModel GetModel() => actionModel;
         /// <summary>
@@ -29,7 +29,7 @@ namespace ActionInternals {
         /// id is the numbered run id built by ActionContextFactory, not the action's Name.
         /// </summary>
         public ActionContext(string id, ActionConfiguration configuration, ActionModel actionModel) {
-            this.name        = id;
+            this.id          = id;
             this.actionModel = actionModel;
             this.configuration = configuration;
         }

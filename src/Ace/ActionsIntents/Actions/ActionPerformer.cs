@@ -93,7 +93,7 @@ namespace Ace.ActionsIntents.Actions
                 return;
             }
 
-            this._actionStates[actionState.GetName()] = actionState;
+            this._actionStates[actionState.GetId()] = actionState;
 
             if (this.AreAllResourcesAvailable(actionState))
             {
@@ -217,7 +217,7 @@ namespace Ace.ActionsIntents.Actions
             ActionModel actionModel = actionState.GetModel();
             if (!this.ActionIsEnvironmentValid(actionState) || !this.HasValidActionProperties(actionState))
             {
-                this._actionStates.Remove(actionState.GetName());
+                this._actionStates.Remove(actionState.GetId());
                 ((IActionModelWithState) actionModel).ExecutionState = ActionExecutionStateEnum.Errored;
                 this.TriggerActionComplete(actionModel);
                 return;
@@ -238,7 +238,7 @@ namespace Ace.ActionsIntents.Actions
             string[] requiredResources = actionState.GetRequiredResources();
             for (int index = 0, jlen = requiredResources.GetLength(); index < jlen; index++)
             {
-                this._resourceActions.Remove(actionState.GetName(), requiredResources[index]);
+                this._resourceActions.Remove(actionState.GetId(), requiredResources[index]);
             }
         }
 
@@ -259,7 +259,7 @@ namespace Ace.ActionsIntents.Actions
                 }
 
                 this.PreStart(actionState);
-                this._actionStates.Remove(actionState.GetName());
+                this._actionStates.Remove(actionState.GetId());
                 ((IActionModelWithState) actionState.GetModel()).ExecutionState = ActionExecutionStateEnum.Errored;
                 this.TriggerActionComplete(actionState.GetModel());
             }
@@ -316,17 +316,17 @@ namespace Ace.ActionsIntents.Actions
         /// A duplicate or unknown end notification is only logged. The model is read before its
         /// state is removed, and the service is disposed of before the callbacks run.
         /// </summary>
-        private void OnActionEnd(string actionName)
+        private void OnActionEnd(string actionId)
         {
-            if (!this._actionStates.ContainsKey(actionName))
+            if (!this._actionStates.ContainsKey(actionId))
             {
-                this._logger.Debug(StringTable.GetResourceString34(), StringTable.GetResourceString07(), actionName);
+                this._logger.Debug(StringTable.GetResourceString34(), StringTable.GetResourceString07(), actionId);
                 return;
             }
 
-            ActionModel model = this.GetActionServiceModelForActionName(actionName);
-            this._actionStates.Remove(actionName);
-            this._lifetimeManagers.DisposeOf(actionName);
+            ActionModel model = this.GetActionServiceModelForActionId(actionId);
+            this._actionStates.Remove(actionId);
+            this._lifetimeManagers.DisposeOf(actionId);
             this.TriggerActionComplete(model);
         }
 
@@ -366,14 +366,14 @@ namespace Ace.ActionsIntents.Actions
             StaticInvoke(model.CompletionAction, model);
         }
 
-        private ActionModel GetActionServiceModelForActionName(string actionName)
+        private ActionModel GetActionServiceModelForActionId(string actionId)
         {
-            if (!this._actionStates.ContainsKey(actionName))
+            if (!this._actionStates.ContainsKey(actionId))
             {
                 return null;
             }
 
-            return this._actionStates[actionName].GetModel();
+            return this._actionStates[actionId].GetModel();
         }
 
         private bool AreAllResourcesAvailable(ActionContext actionState)
@@ -405,7 +405,7 @@ namespace Ace.ActionsIntents.Actions
             string[] requiredResources = actionState.GetRequiredResources();
             for (int index = 0, jlen = requiredResources.Length; index < jlen; index++)
             {
-                this.LoadOutstandingResourceNamed(actionState.GetName(), requiredResources[index]);
+                this.LoadOutstandingResourceNamed(actionState.GetId(), requiredResources[index]);
             }
         }
 
@@ -439,7 +439,7 @@ namespace Ace.ActionsIntents.Actions
         private ServiceLifetimeManager RegisterLifetimeManager(ActionContext actionState)
         {
             ServiceLifetimeManager actionManager = this.BuildLifetimeManager(actionState);
-            this._lifetimeManagers.Register(actionState.GetName(), actionManager);
+            this._lifetimeManagers.Register(actionState.GetId(), actionManager);
 
             return actionManager;
         }
@@ -454,7 +454,7 @@ namespace Ace.ActionsIntents.Actions
         {
             return () => new ActionServiceConfiguration
             (
-                actionState.GetName(),
+                actionState.GetId(),
                 this._onActionEndDelegate,
                 actionState.GetConfiguration()
             );
