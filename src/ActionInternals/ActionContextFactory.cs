@@ -28,20 +28,20 @@ namespace ActionInternals {
         public ActionContext CreateContext(ActionModel actionModel) {
 
             //Get the configuration 
-            ActionConfiguration configurartion = FindConfigurationFor(actionModel);                      
-            if(configurartion == null) {
+            ActionConfiguration configuration = FindConfigurationFor(actionModel);                      
+            if(configuration == null) {
                 return null;
             }
 
             //Create the Id
-            string tuppleId = GetTuppleId(counter.Next, actionModel.Name);
+            string actionId = GetActionId(counter.Next, actionModel.Name);
 
 
-            return new ActionContext(tuppleId, configurartion, actionModel);
+            return new ActionContext(actionId, configuration, actionModel);
 
         }
 
-        private string GetTuppleId(int count, string actionName) {
+        private string GetActionId(int count, string actionName) {
             return string.Format(DEFAULT_ACTION_ID_FORMAT, count, actionName);
         }
 
