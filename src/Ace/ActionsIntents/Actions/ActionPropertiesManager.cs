@@ -43,18 +43,15 @@ namespace Ace.ActionsIntents.Actions {
         /// Unlike TryConvertToStringType, this always writes back whatever GetString returns.
         /// </summary>
         public void ConvertToStringType(string key) {
-            var value = GetString(key);
-            base[key] = value;
+            base[key] = GetString(key);
         }
 
         public void ConvertToIntType(string key) {
-            var value = GetInteger(key);
-            base[key] = value;
+            base[key] = GetInteger(key);
         }
 
         public void ConvertToBooleanType(string key) {
-            var value = GetBoolean(key);
-            base[key] = value;
+            base[key] = GetBoolean(key);
         }
 
         /// <summary>
